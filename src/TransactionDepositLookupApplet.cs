@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using Welririx.Core;
-using Welririx.Core.Business;
 using Welririx.Core.Data;
 using Welririx.Search;
 using Welririx.UI.Web;

@@ -10,7 +10,6 @@ using Welririx.Search;
 using Welririx.UI.Web;
 using Welririx.UI.Web.Controls;
 using Welririx.Core.Data;
-using Welririx.Core.Business;
 using Welririx.UI.Web.Events;
 
 namespace Welririx.Billing

@@ -2,20 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Welririx.Core;
-using Welririx.Common;
 using Welririx.Core.Data;
-using Welririx.Core.Wrappers;
-using Welririx.Core.Resources;
-using Welririx.Core.ManagedData.Client;
-using Welririx.Core.ManagedData.Controls;
-using Welririx.UI.Commands;
 using Welririx.UI.Web;
-using Welririx.UI.Web.Button;
 using Welririx.UI.Web.Controls;
 using Welririx.UI.Web.Events;
-using Welririx.UI.Web.View;
-using Welririx.Core.Business;
-using Welririx.Core.ComponentState;
 using Welririx.Search;
 
 namespace Welririx.Billing

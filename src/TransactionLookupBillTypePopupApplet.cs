@@ -10,14 +10,12 @@ using System.Web;
 
 using System.Web.UI;
 
-using System.Web.UI.WebControls;
 
 
 using Welririx.Core;
 
 using Welririx.Core.Data;
 
-using Welririx.Core.Business;
 
 using Welririx.UI;
 
@@ -25,9 +23,7 @@ using Welririx.UI.Web;
 
 using Welririx.UI.Web.Controls;
 
-using Welririx.UI.Web.Registration;
 
-using Welririx.SystemConfiguration;
 
  
 namespace Welririx.Billing
