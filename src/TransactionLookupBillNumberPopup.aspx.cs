@@ -215,10 +215,7 @@ namespace Welririx.Billing
                 GridState l_oSelGrid = (GridState)p_GridState[0];
                 if (l_oSelGrid.SelectedRows.Count > 0)
                 {
-                    // This reads a "BillType" column, while the main applet reads
-                    // "BillType.BillType" from the same popup; which one works depends on that
-                    // grid's column names.
-                    String l_sBillType = Converter.CastToString(l_oSelGrid.SelectedRows[0].Cells["BillType"].Value);
+                    String l_sBillType = Converter.CastToString(l_oSelGrid.SelectedRows[0].Cells["BillType.BillType"].Value);
 
                     // transfer info to Bill Type Edit Box
                     l_oRet += base.SetControlValueContaining("ebBillType", l_sBillType);

@@ -532,9 +532,6 @@ namespace Welririx.Billing
 
 			}
 
-			// The saved family is cleared after the first grid load, so later loads and ClearForm
-			// no longer see it and the grid is not filtered by family again.
-			SaveStateValue(m_STATE_ProductFamily, null);
 
 			result += base.LoadGridData(table, gridState);
 

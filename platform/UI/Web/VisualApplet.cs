@@ -22,6 +22,7 @@ namespace Welririx.UI.Web
 		private readonly Hashtable m_State = new Hashtable();
 		private readonly ComponentList m_CompList = new ComponentList();
 		private readonly ViewContext m_VContext = new ViewContext();
+		private readonly Hashtable m_FirstValues = new Hashtable();
 
 		#endregion
 
@@ -157,6 +158,13 @@ namespace Welririx.UI.Web
 			Result result = InitialLoad();
 			PutControlValues();
 			ReadControlValues();
+			foreach (DictionaryEntry entry in VContext.ControlValues)
+			{
+				if (!m_FirstValues.Contains(entry.Key))
+				{
+					m_FirstValues[entry.Key] = entry.Value;
+				}
+			}
 			result += ViewReady();
 			PutControlValues();
 			return result;
@@ -416,28 +424,23 @@ namespace Welririx.UI.Web
 		}
 
 		/// <summary>
-		/// Clears the values of the boxes that are enabled; the grids keep theirs.
+		/// Empties the edit boxes and unchecks the check boxes; a drop-down box goes back to the
+		/// value it had when the view was first shown, and the grids keep their rows.
 		/// </summary>
 		public virtual Result ClearForm()
 		{
 			foreach (string key in new ArrayList(VContext.ControlValues.Keys))
 			{
 				Control control = FindControl(key);
-				System.Web.UI.WebControls.WebControl webControl = control as System.Web.UI.WebControls.WebControl;
-				if (webControl == null || !webControl.Enabled || control is Grid)
-				{
-					continue;
-				}
 				if (control is EditBox)
 				{
 					VContext.ControlValues[key] = ((EditBox)control).Type == EditBoxType.Date ? (object)NullDefault.DateTimeDefault : NullDefault.StringDefault;
 				}
 				else if (control is DropDownBox)
 				{
-					DropDownBox dropDownBox = (DropDownBox)control;
-					VContext.ControlValues[key] = dropDownBox.Items.Count > 0 ? dropDownBox.Items[0].Value : NullDefault.StringDefault;
+					VContext.ControlValues[key] = m_FirstValues[key];
 				}
-				else
+				else if (control is System.Web.UI.WebControls.CheckBox)
 				{
 					VContext.ControlValues[key] = false;
 				}
