@@ -199,7 +199,7 @@ namespace Welririx.Billing.Tests
 		/// </summary>
 		public string Text()
 		{
-			string html = Regex.Replace(Html, "<script.*?</script>", "", RegexOptions.Singleline);
+			string html = Regex.Replace(Html, "<script.*?</script>", "", RegexOptions.Singleline).Replace("&nbsp;", " ").Replace("&nbsp", " ");
 			return Regex.Replace(WebUtility.HtmlDecode(Regex.Replace(html, "<[^>]+>", " ")), @"\s+", " ");
 		}
 	}
