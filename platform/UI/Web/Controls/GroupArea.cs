@@ -5,7 +5,7 @@ using System.Web.UI.WebControls;
 namespace Welririx.UI.Web.Controls
 {
 	/// <summary>
-	/// A titled frame, with an icon from images/, around the controls inside it.
+	/// A frame around the controls inside it, with its title and an icon from images/ when it has a title.
 	/// </summary>
 	[ParseChildren(false)]
 	[PersistChildren(true)]
@@ -24,12 +24,15 @@ namespace Welririx.UI.Web.Controls
 
 		protected override void RenderContents(HtmlTextWriter writer)
 		{
-			writer.Write("<legend>");
-			if (!string.IsNullOrEmpty(Icon))
+			if (!string.IsNullOrEmpty(Title))
 			{
-				writer.Write("<img src=\"" + HttpUtility.HtmlAttributeEncode(ResolveUrl("~/images/" + Icon.Replace('\\', '/'))) + "\" alt=\"\" /> ");
+				writer.Write("<legend>");
+				if (!string.IsNullOrEmpty(Icon))
+				{
+					writer.Write("<img src=\"" + HttpUtility.HtmlAttributeEncode(ResolveUrl("~/images/" + Icon.Replace('\\', '/'))) + "\" alt=\"\" /> ");
+				}
+				writer.Write(HttpUtility.HtmlEncode(Title) + "</legend>");
 			}
-			writer.Write(HttpUtility.HtmlEncode(Title) + "</legend>");
 			base.RenderContents(writer);
 		}
 	}

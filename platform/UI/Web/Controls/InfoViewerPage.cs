@@ -39,7 +39,7 @@ namespace Welririx.UI.Web.Controls
 		protected override void OnPreRender(EventArgs e)
 		{
 			base.OnPreRender(e);
-			Title = HeaderTitle ?? "";
+			Title = HeaderTitle ?? (m_Applet == null ? "" : m_Applet.DefaultTitle);
 			AppletPage.EmitScripts(this, m_Applet);
 		}
 
