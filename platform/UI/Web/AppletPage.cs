@@ -75,7 +75,7 @@ namespace Welririx.UI.Web
 		{
 			if (!p_oResult.IsSuccess)
 			{
-				p_oApplet.Registry.AddScript("alert('" + System.Web.HttpUtility.JavaScriptStringEncode(p_oResult.Message) + "');");
+				p_oApplet.OpenMessageBox(p_oResult.Message);
 			}
 		}
 

@@ -493,7 +493,7 @@ namespace Welririx.UI.Web
 		/// <summary>
 		/// Shows a message in the browser.
 		/// </summary>
-		protected Result OpenMessageBox(string p_sText)
+		protected internal Result OpenMessageBox(string p_sText)
 		{
 			Registry.AddScript("alert(" + Quote(p_sText) + ");");
 			return Result.Success;
