@@ -13,7 +13,6 @@ namespace Welririx.Billing
 	public abstract class RecordInfoViewerApplet : InfoViewerApplet
 	{
 		private const string m_PAGE = "/InfoViewer.aspx";
-		private const string m_STATE_Key = "RecordKey";
 
 		protected override string PageUrl
 		{
@@ -34,7 +33,6 @@ namespace Welririx.Billing
 		{
 			Result result = Result.Success;
 			DefaultTitle = Title;
-			this.SaveStateValue(m_STATE_Key, Converter.CastToLong(p_oKey));
 			result += base.InitView(p_oKey);
 			return result;
 		}
@@ -51,7 +49,7 @@ namespace Welririx.Billing
 			if (result.IsSuccess && mainArea != null)
 			{
 				DynamicGUI dynamicGui = new DynamicGUI(mainArea);
-				DataTable table = Database.Query(Query, this.GetStateValue(m_STATE_Key));
+				DataTable table = Database.Query(Query, Converter.CastToLong(this.InfoKey));
 				result += dynamicGui.AddGroupArea("gaRecord", Title, null);
 				dynamicGui.SetParent("gaRecord");
 				if (table.Rows.Count == 0)

@@ -16,6 +16,14 @@ namespace Welririx.UI.Web
 		private string m_NavGridID;
 		private string m_NavColumn;
 
+		/// <summary>
+		/// The key of the record shown.
+		/// </summary>
+		protected string InfoKey
+		{
+			get { return m_Key; }
+		}
+
 		#region InitView
 
 		/// <summary>
