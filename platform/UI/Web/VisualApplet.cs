@@ -384,24 +384,28 @@ namespace Welririx.UI.Web
 		/// </summary>
 		private void PutControlValues()
 		{
-			foreach (DictionaryEntry entry in VContext.ControlValues)
+			foreach (Control control in Walk(View))
 			{
-				Control control = FindControl((string)entry.Key);
+				if (control.ID == null || !VContext.ControlValues.Contains(control.ID))
+				{
+					continue;
+				}
+				object value = VContext.ControlValues[control.ID];
 				if (control is EditBox)
 				{
-					((EditBox)control).Value = entry.Value;
+					((EditBox)control).Value = value;
 				}
 				else if (control is DropDownBox)
 				{
-					((DropDownBox)control).SelectedValue = Converter.CastToString(entry.Value);
+					((DropDownBox)control).SelectedValue = Converter.CastToString(value);
 				}
 				else if (control is System.Web.UI.WebControls.CheckBox)
 				{
-					((System.Web.UI.WebControls.CheckBox)control).Checked = Converter.StringToBoolean(Converter.CastToString(entry.Value));
+					((System.Web.UI.WebControls.CheckBox)control).Checked = Converter.StringToBoolean(Converter.CastToString(value));
 				}
 				else if (control is Grid)
 				{
-					((Grid)control).State = entry.Value as GridState;
+					((Grid)control).State = value as GridState;
 				}
 			}
 		}
