@@ -195,12 +195,12 @@ namespace Welririx.Billing
                         dbWhere.Add(new IDOperativeByCommonID("Billing", "DepositTransaction.TransactionDateTime",
                             ComparisonOperator.GreaterThanOrEqualTo, dtDateFrom));
                     }
-                    // The end date is compared inclusively against the full date-time, so an end
-                    // value with no time part may leave out later entries on that day.
+                    // The end date is inclusive; an end value with no time part takes in the whole
+                    // of that day.
                     if (dtDateTo != NullDefault.DateTimeDefault)
                     {
                         dbWhere.Add(new IDOperativeByCommonID("Billing", "DepositTransaction.TransactionDateTime",
-                            ComparisonOperator.LessThanOrEqualTo, dtDateTo));
+                            ComparisonOperator.LessThanOrEqualTo, dtDateTo.TimeOfDay == TimeSpan.Zero ? dtDateTo.AddDays(1).AddSeconds(-1) : dtDateTo));
                     }
                     string strBillNumber = Converter.CastToString(base.GetControlValueContaining("ebBillNumber"));
                     string strBillType = Converter.CastToString(base.GetControlValueContaining("ebBillType"));

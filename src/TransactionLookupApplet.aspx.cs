@@ -301,7 +301,7 @@ namespace Welririx.Billing
                             dbWhere.Add(new IDOperativeByCommonID(m_PRODUCTFAMILY,
                                                               "AccountTransaction.TransactionDateTime",
                                                               ComparisonOperator.LessThanEqual,
-                                                              l_oToDate));
+                                                              l_oToDate.TimeOfDay == TimeSpan.Zero ? l_oToDate.AddDays(1).AddSeconds(-1) : l_oToDate));
 
                         }
 

@@ -180,13 +180,31 @@ namespace Welririx.Billing
             DBOperativeCollection l_oWhere = new DBOperativeCollection();	// create an collection object
 
             Object l_oBillNumber = GetControlValueContaining("SearchEdit_ebBillNumber");
-            // An empty box adds no condition, so every bill is listed.
+            // An empty box adds no condition, so with every box empty every bill is listed.
             if ((l_oBillNumber != null) && (!Converter.CastToString(l_oBillNumber).Equals(NullDefault.StringDefault)))
             {
                 l_oWhere.Add(new IDOperativeByCommonID("Billing",
                                                           "Bill.BillNumber",
                                                            ComparisonOperator.Equal,
                                                         Converter.CastToString(l_oBillNumber)));
+            }
+
+            Object l_oBillType = GetControlValueContaining("SearchEdit_ebBillType");
+            if ((l_oBillType != null) && (!Converter.CastToString(l_oBillType).Equals(NullDefault.StringDefault)))
+            {
+                l_oWhere.Add(new IDOperativeByCommonID("Billing",
+                                                          "Bill.BillType.BillType",
+                                                           ComparisonOperator.Equal,
+                                                        Converter.CastToString(l_oBillType)));
+            }
+
+            Object l_oBillRunNumber = GetControlValueContaining("SearchEdit_ebBillRunNumber");
+            if ((l_oBillRunNumber != null) && (!Converter.CastToString(l_oBillRunNumber).Equals(NullDefault.StringDefault)))
+            {
+                l_oWhere.Add(new IDOperativeByCommonID("Billing",
+                                                          "Bill.BillRunNumber",
+                                                           ComparisonOperator.Equal,
+                                                        Converter.CastToString(l_oBillRunNumber)));
             }
 
 

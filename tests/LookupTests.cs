@@ -46,6 +46,7 @@ namespace Welririx.Billing.Tests
 		[InlineData("ebTransactionTo", "1002", "1001 1002")]
 		[InlineData("ebTransactionDateFrom", "04/01/2026", "1010 1011 1012 1013")]
 		[InlineData("ebTransactionDateTo", "01/31/2026", "1001")]
+		[InlineData("ebTransactionDateTo", "01/20/2026", "1001")]
 		[InlineData("ebBillNumber", "B-5002", "1007")]
 		[InlineData("ebBillType", "WATER", "1002 1004 1005")]
 		[InlineData("ebAccountNumber", "A-2001", "1006 1009 1012 1013")]
@@ -128,6 +129,7 @@ namespace Welririx.Billing.Tests
 		[InlineData("PerformSearch", new[] { "ddbDepositTransactionType", "4", "chkDepositIncludeSystemTransactions", "on" }, "2001 2007")]
 		[InlineData("PerformSearch", new[] { "ebDepositTransactionFrom", "2003", "ebDepositTransactionTo", "2004" }, "2003 2004")]
 		[InlineData("PerformSearch", new[] { "ebDepositTransactionDateFrom", "03/01/2026", "ebDepositTransactionDateTo", "03/31/2026" }, "2002 2003 2006")]
+		[InlineData("PerformSearch", new[] { "ebDepositTransactionDateFrom", "03/01/2026", "ebDepositTransactionDateTo", "03/03/2026" }, "2002")]
 		public void DepositLookupSearchesWithPrefixMatches(string command, string[] values, string expected)
 		{
 			Browser lookup = Open(m_DEPOSITLOOKUP);

@@ -41,6 +41,10 @@ namespace Welririx.Billing.Tests
 			billTypes.PickAndClose(picker, "SelectRow(grdBillType,3);Close");
 
 			Assert.Equal("INTWATER", picker.Value("ebBillType"));
+			picker.Post("PerformSearch");
+			Assert.Equal(new[] { "B-5003" }, picker.Keys());
+			picker.Post("PerformSearch", "ebBillType", "", "ebBillRunNumber", "R-301");
+			Assert.Equal(new[] { "B-5001", "B-6001" }, picker.Keys());
 			Assert.Contains("Bill Number", picker.Text());
 		}
 
