@@ -95,7 +95,6 @@ namespace Welririx.Billing
 
             if (base.ValidatePageControls())
             {
-                string sTransID = NullDefault.StringDefault;
                 string sIncludeSystemTransaction = NullDefault.StringDefault;
                 TransactionType eType = 0;
 

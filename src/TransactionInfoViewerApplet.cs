@@ -304,7 +304,7 @@ namespace Welririx.Billing
 				}//if
 				else
 				{
-					result += new Result(this, (long)ResultCodesApplet.NULLComponent, ResultSeverity.Error, "NULL Transaction Number in InfoNextButtonClicked().");
+					result += new Result(this, ResultCodesApplet.NULLComponent, ResultSeverity.Error, "NULL Transaction Number in InfoNextButtonClicked().");
 				}//else
 			}//if
 
@@ -367,7 +367,7 @@ namespace Welririx.Billing
 				}//if
 				else
 				{
-					result += new Result(this, (long)ResultCodesApplet.NULLComponent, ResultSeverity.Error, "NULL Transaction Number object in COMPLIST in InfoPreviousButtonClicked().");
+					result += new Result(this, ResultCodesApplet.NULLComponent, ResultSeverity.Error, "NULL Transaction Number object in COMPLIST in InfoPreviousButtonClicked().");
 				}//else
 			}//if
 
@@ -403,7 +403,7 @@ namespace Welririx.Billing
 					}
 					else
 					{
-						result += new Result(this, (long)ResultCodesApplet.NULLComponent, ResultSeverity.Error, "NULL Account Transaction object in COMPLIST in OnClickAccountNumber().");
+						result += new Result(this, ResultCodesApplet.NULLComponent, ResultSeverity.Error, "NULL Account Transaction object in COMPLIST in OnClickAccountNumber().");
 					}//else
 				}//if
 				else
@@ -416,7 +416,7 @@ namespace Welririx.Billing
 					}//if
 					else
 					{
-						result += new Result(this, (long)ResultCodesApplet.NULLComponent, ResultSeverity.Error, "NULL Deposit Transaction object in COMPLIST in OnClickAccountNumber().");
+						result += new Result(this, ResultCodesApplet.NULLComponent, ResultSeverity.Error, "NULL Deposit Transaction object in COMPLIST in OnClickAccountNumber().");
 					}//else
 				}
 			}//if
@@ -480,7 +480,7 @@ namespace Welririx.Billing
 					}
 					else
 					{
-						result += new Result(this, (long)ResultCodesApplet.NULLComponent, ResultSeverity.Error, "NULL Account Transaction object in COMPLIST in OnClickBillNumber().");
+						result += new Result(this, ResultCodesApplet.NULLComponent, ResultSeverity.Error, "NULL Account Transaction object in COMPLIST in OnClickBillNumber().");
 					}//else
 				}//if
 				else
@@ -493,7 +493,7 @@ namespace Welririx.Billing
 					}//if
 					else
 					{
-						result += new Result(this, (long)ResultCodesApplet.NULLComponent, ResultSeverity.Error, "NULL Deposit Transaction object in COMPLIST in OnClickBillNumber().");
+						result += new Result(this, ResultCodesApplet.NULLComponent, ResultSeverity.Error, "NULL Deposit Transaction object in COMPLIST in OnClickBillNumber().");
 					}//else
 				}
 			}//if
@@ -534,7 +534,7 @@ namespace Welririx.Billing
 					}
 					else
 					{
-						result += new Result(this, (long)ResultCodesApplet.NULLComponent, ResultSeverity.Error, "NULL Account Transaction object in COMPLIST in OnClickBatchNumber().");
+						result += new Result(this, ResultCodesApplet.NULLComponent, ResultSeverity.Error, "NULL Account Transaction object in COMPLIST in OnClickBatchNumber().");
 					}//else
 				}//if
 				else
@@ -547,7 +547,7 @@ namespace Welririx.Billing
 					}//if
 					else
 					{
-						result += new Result(this, (long)ResultCodesApplet.NULLComponent, ResultSeverity.Error, "NULL Deposit Transaction object in COMPLIST in OnClickBatchNumber().");
+						result += new Result(this, ResultCodesApplet.NULLComponent, ResultSeverity.Error, "NULL Deposit Transaction object in COMPLIST in OnClickBatchNumber().");
 					}//else
 				}
 			}//if
@@ -589,7 +589,7 @@ namespace Welririx.Billing
 					}
 					else
 					{
-						result += new Result(this, (long)ResultCodesApplet.NULLComponent, ResultSeverity.Error, "NULL Account Transaction object in COMPLIST in OnClickPaymentTraceNumber().");
+						result += new Result(this, ResultCodesApplet.NULLComponent, ResultSeverity.Error, "NULL Account Transaction object in COMPLIST in OnClickPaymentTraceNumber().");
 					}//else
 				}//if
 				else
@@ -602,7 +602,7 @@ namespace Welririx.Billing
 					}//if
 					else
 					{
-						result += new Result(this, (long)ResultCodesApplet.NULLComponent, ResultSeverity.Error, "NULL Deposit Transaction object in COMPLIST in OnClickPaymentTraceNumber().");
+						result += new Result(this, ResultCodesApplet.NULLComponent, ResultSeverity.Error, "NULL Deposit Transaction object in COMPLIST in OnClickPaymentTraceNumber().");
 					}//else
 				}
 			}//if
@@ -649,7 +649,7 @@ namespace Welririx.Billing
 					}
 					else
 					{
-						result += new Result(this, (long)ResultCodesApplet.NULLComponent, ResultSeverity.Error, "NULL Account Transaction object in COMPLIST in OnClickReferenceTransactionNumber().");
+						result += new Result(this, ResultCodesApplet.NULLComponent, ResultSeverity.Error, "NULL Account Transaction object in COMPLIST in OnClickReferenceTransactionNumber().");
 					}//else
 				}//if
 				else
@@ -667,7 +667,7 @@ namespace Welririx.Billing
 					}
 					else
 					{
-						result += new Result(this, (long)ResultCodesApplet.NULLComponent, ResultSeverity.Error, "NULL Account Transaction object in COMPLIST in OnClickReferenceTransactionNumber().");
+						result += new Result(this, ResultCodesApplet.NULLComponent, ResultSeverity.Error, "NULL Account Transaction object in COMPLIST in OnClickReferenceTransactionNumber().");
 					}//else
 				}
 			}//if
@@ -705,7 +705,7 @@ namespace Welririx.Billing
 			}
 			else
 			{
-				result += new Result(this, (long)ResultCodesApplet.NULLComponent, ResultSeverity.Error, "NULL Account Transaction object in COMPLIST in OnClickAdjustmentTypeSetup().");
+				result += new Result(this, ResultCodesApplet.NULLComponent, ResultSeverity.Error, "NULL Account Transaction object in COMPLIST in OnClickAdjustmentTypeSetup().");
 			}//else
 
 			return result;
@@ -734,7 +734,7 @@ namespace Welririx.Billing
 			}
 			else
 			{
-				result += new Result(this, (long)ResultCodesApplet.NULLComponent, ResultSeverity.Error, "NULL Account Transaction object in COMPLIST in OnClickSourceAdjustmentTypeSetup().");
+				result += new Result(this, ResultCodesApplet.NULLComponent, ResultSeverity.Error, "NULL Account Transaction object in COMPLIST in OnClickSourceAdjustmentTypeSetup().");
 			}//else
 
 			return result;
@@ -795,24 +795,24 @@ namespace Welririx.Billing
 							}
 							else
 							{
-								result += new Result(this, (long)ResultCodesApplet.NULLComponent, ResultSeverity.Error, "DynamicGUI object is NULL in RenderInfoviewerPage().");
+								result += new Result(this, ResultCodesApplet.NULLComponent, ResultSeverity.Error, "DynamicGUI object is NULL in RenderInfoviewerPage().");
 							}//if
 						}//if
 						else
 						{
-							result += new Result(this, (long)ResultCodesApplet.NOTFOUNDControl, ResultSeverity.Error, "Main GroupArea cannot be found in RenderInfoviewerPage().");
+							result += new Result(this, ResultCodesApplet.NOTFOUNDControl, ResultSeverity.Error, "Main GroupArea cannot be found in RenderInfoviewerPage().");
 						}//else
 					}//if
 
 				}
 				else
 				{
-					result += new Result(this, (long)ResultCodesApplet.FAILEDLoad, ResultSeverity.Error, "Unable to load Transaction in RenderInfoviewerPage().");
+					result += new Result(this, ResultCodesApplet.FAILEDLoad, ResultSeverity.Error, "Unable to load Transaction in RenderInfoviewerPage().");
 				}//else
 			}//if
 			else
 			{
-				result += new Result(this, (long)ResultCodesApplet.NULLComponent, ResultSeverity.Error, "NULL Account Transaction object in COMPLIST in RenderInfoViewerPage().");
+				result += new Result(this, ResultCodesApplet.NULLComponent, ResultSeverity.Error, "NULL Account Transaction object in COMPLIST in RenderInfoViewerPage().");
 			}//else
 			
 			return result;
@@ -861,24 +861,24 @@ namespace Welririx.Billing
 							}
 							else
 							{
-								result += new Result(this, (long)ResultCodesApplet.NULLComponent, ResultSeverity.Error, "DynamicGUI object is NULL in RenderDepositInfoViewerPage().");
+								result += new Result(this, ResultCodesApplet.NULLComponent, ResultSeverity.Error, "DynamicGUI object is NULL in RenderDepositInfoViewerPage().");
 							}//if
 						}//if
 						else
 						{
-							result += new Result(this, (long)ResultCodesApplet.NOTFOUNDControl, ResultSeverity.Error, "Main GroupArea cannot be found in RenderDepositInfoViewerPage().");
+							result += new Result(this, ResultCodesApplet.NOTFOUNDControl, ResultSeverity.Error, "Main GroupArea cannot be found in RenderDepositInfoViewerPage().");
 						}//else
 					}//if
 
 				}
 				else
 				{
-					result += new Result(this, (long)ResultCodesApplet.FAILEDLoad, ResultSeverity.Error, "Unable to load Transaction in RenderDepositInfoViewerPage().");
+					result += new Result(this, ResultCodesApplet.FAILEDLoad, ResultSeverity.Error, "Unable to load Transaction in RenderDepositInfoViewerPage().");
 				}//else
 			}//if
 			else
 			{
-				result += new Result(this, (long)ResultCodesApplet.NULLComponent, ResultSeverity.Error, "NULL Account Transaction object in COMPLIST in RenderDepositInfoViewerPage().");
+				result += new Result(this, ResultCodesApplet.NULLComponent, ResultSeverity.Error, "NULL Account Transaction object in COMPLIST in RenderDepositInfoViewerPage().");
 			}//else
 			
 			return result;
@@ -996,7 +996,7 @@ namespace Welririx.Billing
 			}//if
 			else
 			{
-				result += new Result(this, (long)ResultCodesApplet.NOTFOUNDControl, ResultSeverity.Error, "Unable to Add Group Area in  RenderDepositTransactions().");
+				result += new Result(this, ResultCodesApplet.NOTFOUNDControl, ResultSeverity.Error, "Unable to Add Group Area in  RenderDepositTransactions().");
 			}//else
 
 			return result;
@@ -1028,7 +1028,7 @@ namespace Welririx.Billing
 			}//if
 			else
 			{
-				result += new Result(this, (long)ResultCodesApplet.NOTFOUNDControl, ResultSeverity.Error, "Unable to Add Group Area in  RenderTransactions().");
+				result += new Result(this, ResultCodesApplet.NOTFOUNDControl, ResultSeverity.Error, "Unable to Add Group Area in  RenderTransactions().");
 			}//else
 
 			if (result.IsSuccess)
@@ -1731,7 +1731,7 @@ namespace Welririx.Billing
 				}//if
 				else
 				{
-					result += new Result(this, (long)ResultCodesApplet.NULLComponent, ResultSeverity.Error, "AccountTransaction component is NULL in RenderAccountTransTransferToSection().");
+					result += new Result(this, ResultCodesApplet.NULLComponent, ResultSeverity.Error, "AccountTransaction component is NULL in RenderAccountTransTransferToSection().");
 				}//else
 			}//if
 
@@ -1798,7 +1798,7 @@ namespace Welririx.Billing
 				}//if
 				else
 				{
-					result += new Result(this, (long)ResultCodesApplet.NULLComponent, ResultSeverity.Error, "AccountTransactionCollection component is NULL in RenderAccountTransTransferSection().");
+					result += new Result(this, ResultCodesApplet.NULLComponent, ResultSeverity.Error, "AccountTransactionCollection component is NULL in RenderAccountTransTransferSection().");
 				}//else
 			}//if
 
@@ -2488,7 +2488,7 @@ namespace Welririx.Billing
 			}//if
 			else
 			{
-				result += new Result(this, (long)ResultCodesApplet.UNABLETOREADResourceFile, ResultSeverity.Error, "Unable to read resource file in DisplayMessage().");
+				result += new Result(this, ResultCodesApplet.UNABLETOREADResourceFile, ResultSeverity.Error, "Unable to read resource file in DisplayMessage().");
 			}//else
 
 			return result;
@@ -2545,7 +2545,7 @@ namespace Welririx.Billing
 			}//try
 			catch
 			{
-				result += new Result(this, (long)ResultCodesApplet.FAILEDOperation, ResultSeverity.Error, "Unable to retrieve the Transaction Number in ValidateDepositTransactions().");
+				result += new Result(this, ResultCodesApplet.FAILEDOperation, ResultSeverity.Error, "Unable to retrieve the Transaction Number in ValidateDepositTransactions().");
 			}//catch
 			return result;
 		}//GetTransactionNumberType

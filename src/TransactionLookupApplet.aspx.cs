@@ -205,7 +205,7 @@ namespace Welririx.Billing
                     else
                     {
                         l_oRet += new Result(this,
-                            (Int64)ResultCodesApplet.NOTFOUNDControl, ResultSeverity.Error,
+                            ResultCodesApplet.NOTFOUNDControl, ResultSeverity.Error,
                             "Unable to find control " + "chkIncludeSystemTransactions" + " in PerformSearch().");
                     }
 
@@ -362,7 +362,7 @@ namespace Welririx.Billing
             else
             {
                 l_oRet += new Result(this,
-                                (Int64)ResultCodesApplet.NOTFOUNDControl, ResultSeverity.Error,
+                                ResultCodesApplet.NOTFOUNDControl, ResultSeverity.Error,
                                 "Unable to find control " + "ebAccountNumber" + " in OnClickAccountNumberPopup().");
             }
             return l_oRet;
@@ -381,7 +381,7 @@ namespace Welririx.Billing
             else
             {
                 l_oRet += new Result(this,
-                                (Int64)ResultCodesApplet.NOTFOUNDControl, ResultSeverity.Error,
+                                ResultCodesApplet.NOTFOUNDControl, ResultSeverity.Error,
                                 "Unable to find control " + "ebBillNumber" + " in OnClickBillNumberPopup().");
             }
             return l_oRet;
@@ -439,7 +439,7 @@ namespace Welririx.Billing
             else
             {
                 l_oRet += new Result(this,
-                                (Int64)ResultCodesApplet.NOTFOUNDControl, ResultSeverity.Error,
+                                ResultCodesApplet.NOTFOUNDControl, ResultSeverity.Error,
                                 "Unable to find control " + "grdTransactions" + " in OnClickTransactionNumber().");
             }
 
@@ -474,7 +474,7 @@ namespace Welririx.Billing
             else
             {
                 l_oRet += new Result(this,
-                                (Int64)ResultCodesApplet.NOTFOUNDControl, ResultSeverity.Error,
+                                ResultCodesApplet.NOTFOUNDControl, ResultSeverity.Error,
                                 "Unable to find control " + "grdTransactions" + " in OnClickAccountNumber().");
             }
 
@@ -498,7 +498,7 @@ namespace Welririx.Billing
             else
             {
                 l_oRet += new Result(this,
-                                (Int64)ResultCodesApplet.NOTFOUNDControl, ResultSeverity.Error,
+                                ResultCodesApplet.NOTFOUNDControl, ResultSeverity.Error,
                                 "Unable to find control " + "grdTransactions" + " in OnClickBillNumber().");
             }
 
@@ -574,7 +574,7 @@ namespace Welririx.Billing
             else
             {
                 l_oRet += new Result(this,
-                    (Int64)ResultCodesApplet.UNABLETOREADResourceFile, ResultSeverity.Error,
+                    ResultCodesApplet.UNABLETOREADResourceFile, ResultSeverity.Error,
                     "Unable to read resource file in DisplayMessage().");
             }
 
