@@ -96,7 +96,7 @@ namespace Welririx.Billing
             if (base.ValidatePageControls())
             {
                 string sIncludeSystemTransaction = NullDefault.StringDefault;
-                TransactionType eType = 0;
+                TransactionType eType = TransactionType.None;
 
                 // Lookups match by substring of the control ID, so a control whose ID merely
                 // contains this text would also match.

@@ -181,8 +181,8 @@ namespace Welririx.Billing
             if (ValidatePageControls())
             {
                 String l_sSystem = NullDefault.StringDefault;
-                TransactionDesignator l_eTransactionDesignator = 0;
-                TransactionType l_eTransactionType = 0;
+                TransactionDesignator l_eTransactionDesignator = TransactionDesignator.None;
+                TransactionType l_eTransactionType = TransactionType.None;
 
                 Object l_oTransactionDesignation = GetControlValueContaining("ddbTransactionDesignation");
                 String l_sTransactionDesignator = Converter.CastToString(l_oTransactionDesignation);
@@ -227,14 +227,14 @@ namespace Welririx.Billing
                         }
 
                         // A value of 0 in either dropdown means "any" and adds no condition.
-                        if (l_eTransactionType != 0)
+                        if (l_eTransactionType != TransactionType.None)
                         {
                             dbWhere.Add(new IDOperativeByCommonID(m_PRODUCTFAMILY,
                                                               "AccountTransaction.TransactionType",
                                                               ComparisonOperator.Equal,
                                                               (Int32)l_eTransactionType));
                         }
-                        if (l_eTransactionDesignator != 0)
+                        if (l_eTransactionDesignator != TransactionDesignator.None)
                         {
                             dbWhere.Add(new IDOperativeByCommonID(m_PRODUCTFAMILY,
                                                               "AccountTransaction.TransactionDesignator",

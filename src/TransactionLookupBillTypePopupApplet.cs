@@ -268,7 +268,7 @@ namespace Welririx.Billing
 			Result result = Result.Success;
 			// Defaults: include only the listed keys, only types that are not delinquency exempt,
 			// effective only, and BillingFamily value 0.
-			result += InitView(p_sBillType, p_alBillTypeKeys, true, false,true,(BillingFamily) (0));
+			result += InitView(p_sBillType, p_alBillTypeKeys, true, false,true,BillingFamily.Default);
 			return result;
 		}
 
