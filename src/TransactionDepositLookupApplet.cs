@@ -269,10 +269,10 @@ namespace Welririx.Billing
             object objBillNumber = base.GetControlValueContaining("ebBillNumber");
             if (objBillNumber != null)
             {
-                string sTransNumber = Converter.CastToString(objBillNumber);
+                string sBillNumber = Converter.CastToString(objBillNumber);
                 moResult += this.CallChildApplet(m_TRANSACTIONLOOKUPBILLNUMBERMoniker,
                     new EventDelegate(this.OnCloseBillNumberPopup),
-                    new object[] { sTransNumber });
+                    new object[] { sBillNumber });
             }
             else
             {

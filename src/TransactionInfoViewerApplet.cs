@@ -1759,7 +1759,7 @@ namespace Welririx.Billing
 			string dataToDisplay = "";
 			// This holds the account numbers already shown, so each target account appears only
 			// once.
-			ArrayList displayedAccountKeys = new ArrayList();
+			ArrayList displayedAccountNumbers = new ArrayList();
 
 			if (transactionNumber > 1)
 			{
@@ -1780,9 +1780,9 @@ namespace Welririx.Billing
 						foreach (IAccountTransaction accountTransaction in accountTransactions)
 						{
 							//Make sure account transaction # is not a duplicate.
-							if (!displayedAccountKeys.Contains(accountTransaction.Account.Number))
+							if (!displayedAccountNumbers.Contains(accountTransaction.Account.Number))
 							{
-								displayedAccountKeys.Add(accountTransaction.Account.Number);
+								displayedAccountNumbers.Add(accountTransaction.Account.Number);
 
 								// Each row shows that transaction's own amount and sign. For
 								// example, 15.00 becomes "$15.00 Debit transferred to Account # ".

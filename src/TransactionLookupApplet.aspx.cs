@@ -154,12 +154,12 @@ namespace Welririx.Billing
                 // Values "3" and "5" are taken out of the designation list; ToList copies the
                 // matches first because removing items while enumerating the same collection would
                 // throw.
-                List<DropDownItem> examples = (from item in ddbTransactionDesignation.Items.Cast<DropDownItem>()
+                List<DropDownItem> itemsToRemove = (from item in ddbTransactionDesignation.Items.Cast<DropDownItem>()
                                                where item.Value == "3" || item.Value == "5"
                                                select item).
                                                ToList<DropDownItem>();
 
-                foreach (DropDownItem itemToRemove in examples)
+                foreach (DropDownItem itemToRemove in itemsToRemove)
                 {
                     ddbTransactionDesignation.Items.Remove(itemToRemove);
                 }
@@ -372,11 +372,11 @@ namespace Welririx.Billing
         {
             Result l_oRet = Result.Success;
 
-            Object l_oAcctNumber = GetControlValueContaining("ebBillNumber");
-            if (l_oAcctNumber != null)
+            Object l_oBillNumber = GetControlValueContaining("ebBillNumber");
+            if (l_oBillNumber != null)
             {
                 l_oRet += CallChildApplet(m_TRANSACTIONLOOKUPBILLNUMBERMoniker,
-                    new EventDelegate(OnCloseBillNumberPopup), Converter.CastToString(l_oAcctNumber));
+                    new EventDelegate(OnCloseBillNumberPopup), Converter.CastToString(l_oBillNumber));
             }
             else
             {
@@ -522,10 +522,10 @@ namespace Welririx.Billing
                     {
                         // Reads the "Account.Number" column of the popup grid and sends the value
                         // to the account number box.
-                        String l_sBillNumber = Converter.CastToString(l_oSelGrid.SelectedRows[0].Cells["Account.Number"].Value);
+                        String l_sAcctNumber = Converter.CastToString(l_oSelGrid.SelectedRows[0].Cells["Account.Number"].Value);
 
                         // transfer info to Account Number Edit Box
-                        l_oRet += base.SetControlValueContaining("ebAccountNumber", l_sBillNumber);
+                        l_oRet += base.SetControlValueContaining("ebAccountNumber", l_sAcctNumber);
                     }
                 }
             }

@@ -320,18 +320,18 @@ namespace Welririx.Billing
 			Result result = Result.Success;
 			// The effective-only flag is written to the checkbox only when the caller saved one;
 			// otherwise the page default stays.
-			CheckBox eboxEffectiveOnly = (CheckBox)FindControl("SearchCheck_ckEffectiveOnly");
+			CheckBox cboxEffectiveOnly = (CheckBox)FindControl("SearchCheck_ckEffectiveOnly");
 			Object OEffective = GetStateValue(m_STATE_BilltypeEffectiveOnly);
-			if (OEffective != null && eboxEffectiveOnly != null)
+			if (OEffective != null && cboxEffectiveOnly != null)
 			{
 				bool bEffectiveOnly = (bool) OEffective;
 				if (bEffectiveOnly)
 				{
-					eboxEffectiveOnly.Checked = true;
+					cboxEffectiveOnly.Checked = true;
 				}
 				else
 				{
-					eboxEffectiveOnly.Checked = false;
+					cboxEffectiveOnly.Checked = false;
 				}
 			}
 
